@@ -1,0 +1,2 @@
+// Stand-in for UnityEngine.UI.
+namespace UnityEngine.UI;
