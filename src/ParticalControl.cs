@@ -55,6 +55,7 @@ public class ParticalControl : MonoBehaviour
         // Stopped and detached, the emitter is removed once its remaining particles finish.
         emit.transform.parent = null;
         emit.maxEmission = 0;
+        emit.minEmission = 0;
         emit.GetComponent<ParticleAnimator>().autodestruct = true;
 
     }

@@ -94,11 +94,7 @@ public static class Time { public static float deltaTime = 0.02f, time; }
 
 public struct Vector3 { public float x, y, z; public static Vector3 up => new() { y = 1 }; }
 
-public struct Quaternion
-{
-    public Vector3 from, to;
-    public static Quaternion FromToRotation(Vector3 from, Vector3 to) => new() { from = from, to = to };
-}
+public struct Quaternion { public static Quaternion FromToRotation(Vector3 from, Vector3 to) => new(); }
 
 public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
 

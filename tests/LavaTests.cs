@@ -23,7 +23,7 @@ public class LavaTests
         Assert.Equal((1, 4f), (All<Materialfade>().Length, emit.minEmission));
         Assert.Equal(pomp ? 0.15f : 0, emit.GetComponent<Rigidbody>()?.drag ?? 0);
         Player.Run(13);
-        Assert.Equal((3, 0f, true), (All<Materialfade>().Length, emit.maxEmission, emit.GetComponent<ParticleAnimator>().autodestruct));
+        Assert.Equal((3, 0f, 0f, true), (All<Materialfade>().Length, emit.minEmission, emit.maxEmission, emit.GetComponent<ParticleAnimator>().autodestruct));
     }
 
     [Fact]
